@@ -1,0 +1,119 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace DRABEVIK.QITAMorphoAnalyzers
+{
+    public class GenericTokenizer : QITAInterfaceImplementations.QITATokenizerOnlyBase
+    {
+        public GenericTokenizer()
+            : base()
+        {
+            this.SetAnalyzerName("Default generic tokenizer");
+            this.SetAnalyzerLanguage("[ GENERIC ]");
+            this.SetAnalyzerDescription("Default Tokenizer. Generic (all languages) regex word split: \"\"\\W+\"");
+        }
+
+        public override string[] TokenizeText(string sText)
+        {
+            return Regex.Split(sText, @"\W+");
+        }
+    }
+
+
+    public class GenericCharTokenizer : QITAInterfaceImplementations.QITATokenizerOnlyBase
+    {
+        public GenericCharTokenizer()
+            : base()
+        {
+            this.SetAnalyzerName("Generic char tokenizer");
+            this.SetAnalyzerLanguage("[ GENERIC ]");
+            this.SetAnalyzerDescription("Treats each character as a token.");
+        }
+
+        public override string[] TokenizeText(string sText)
+        {
+            string[] outStr = new string[sText.Length - 1 + 1];
+
+            int loopTo = sText.Length - 1;
+            for (int i = 0; i <= loopTo; i++)
+                outStr[i] = Conversions.ToString(sText[i]);
+            return outStr;
+
+        }
+    }
+
+    public class GenericLineTokenizer : QITAInterfaceImplementations.QITATokenizerOnlyBase
+    {
+        public GenericLineTokenizer()
+            : base()
+        {
+            this.SetAnalyzerName("Line Tokenizer");
+            this.SetAnalyzerLanguage("[ GENERIC ]");
+            this.SetAnalyzerDescription("Treats line as a token.");
+        }
+
+        public override bool CheckDependencies(ref string outStatus)
+        {
+            outStatus = "OK";
+            return true;
+        }
+
+        public override string[] TokenizeText(string sText)
+        {
+            string[] outStr = sText.Split('\n');
+            int loopTo = outStr.Count() - 1;
+            for (int i = 0; i <= loopTo; i++)
+                outStr[i] = outStr[i].Replace("\r", null);
+
+            return outStr;
+        }
+
+    }
+
+    public class DNATripletTokenizer : QITAInterfaceImplementations.QITATokenizerOnlyBase
+    {
+        public DNATripletTokenizer()
+            : base()
+        {
+            this.SetAnalyzerName("DNA Triplet Tokenizer");
+            this.SetAnalyzerLanguage("[DNA]");
+            this.SetAnalyzerDescription("Splits DNA nucleotide string into triplets.");
+        }
+        public override string[] TokenizeText(string sText)
+        {
+            sText = DNAFileFormats.RemoveFNAInfoHeaders(sText);
+
+            StringBuilder sb = new StringBuilder(sText.Length + sText.Length / 3);
+            int loopTo = sText.Length - 3;
+            for (int i = 0; i <= loopTo; i++)
+                sb.Append(Conversions.ToString(sText[i])+Conversions.ToString(sText[i + 1]) + Conversions.ToString(sText[i + 2]) + " ");
+
+            return sb.ToString().Split(' ');
+        }
+    }
+
+    public class DNANucleotideTokenizer : QITAInterfaceImplementations.QITATokenizerOnlyBase
+    {
+        public DNANucleotideTokenizer()
+            : base()
+        {
+            this.SetAnalyzerName("DNA Nucleotide Tokenizer");
+            this.SetAnalyzerLanguage("[DNA]");
+            this.SetAnalyzerDescription("Treats each nucleotide as a token.");
+        }
+
+        public override string[] TokenizeText(string sText)
+        {
+            sText = DNAFileFormats.RemoveFNAInfoHeaders(sText);
+
+            string[] outStr = new string[sText.Length - 1 + 1];
+            int loopTo = sText.Length - 1;
+            for (int i = 0; i <= loopTo; i++)
+                outStr[i] = Conversions.ToString(sText[i]);
+            return outStr;
+        }
+    }
+}

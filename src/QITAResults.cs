@@ -1,0 +1,186 @@
+using System;
+using System.Runtime.CompilerServices;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using DRABEVIK.QITAInterfaces;
+
+namespace DRABEVIK
+{
+	namespace QITAInterfaceImplementations
+	{
+		public class QITAUnknownResult : QITAResultBase
+		{
+			public QITAUnknownResult(ref IQITAText textReference, ref IQITAIndex indexReference) : base(ref textReference, ref indexReference)
+			{
+			}
+
+			public override bool IsComplex
+			{
+				get
+				{
+					return false;
+				}
+			}
+
+			public override object Value
+			{
+				get
+				{
+					return "n/a";
+				}
+				set
+				{
+				}
+			}
+		}
+
+		public class QITANumberResult : QITAResultBase
+		{
+			private object p_Value;
+
+            public QITANumberResult(ref IQITAText textReference, ref IQITAIndex indexReference, object resultValue) : base(ref textReference, ref indexReference)
+			{
+				p_Value = -1;
+				Value = RuntimeHelpers.GetObjectValue(resultValue);
+			}
+
+			private bool CheckValue(ref object resultValue)
+			{
+                if (Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(resultValue)))
+                    return true;
+                else
+                {
+                    throw new Exception("QITANumberResult must hold type interpretable as a number.");
+                }
+			}
+
+			public override bool IsComplex
+			{
+				get
+				{
+					return false;
+				}
+			}
+
+			public override object Value
+			{
+				get
+				{
+					return p_Value;
+				}
+				set
+				{
+					p_Value = RuntimeHelpers.GetObjectValue(value);
+				}
+			}
+		}
+
+		public class QITAStringResult : QITAResultBase
+		{
+			private string p_Value;
+
+            public QITAStringResult(ref IQITAText textReference, ref IQITAIndex indexReference, string resultValue) : base(ref textReference, ref indexReference)
+			{
+				p_Value = null;
+				Value = resultValue;
+			}
+
+			public override bool IsComplex
+			{
+				get
+				{
+					return false;
+				}
+			}
+
+			public override object Value
+			{
+				get
+				{
+					return p_Value;
+				}
+				set
+				{
+					p_Value = Conversions.ToString(value);
+				}
+			}
+		}
+
+		public class QITAComplexResult : QITAResultBase
+		{
+			private object p_Value;
+			private object p_ComplexValue;
+
+            public QITAComplexResult(ref IQITAText textReference, ref IQITAIndex indexReference, object resultValue, object complexResultValue) : base(ref textReference, ref indexReference)
+			{
+				p_Value = null;
+				p_ComplexValue = null;
+				Value = RuntimeHelpers.GetObjectValue(resultValue);
+				ComplexValue = RuntimeHelpers.GetObjectValue(complexResultValue);
+
+			}
+
+			public override bool IsComplex
+			{
+				get
+				{
+					return true;
+				}
+			}
+
+			public override object Value
+			{
+				get
+				{
+					return p_Value;
+				}
+				set
+				{
+					p_Value = RuntimeHelpers.GetObjectValue(value);
+				}
+			}
+
+			public override object ComplexValue
+			{
+				get
+				{
+					return p_ComplexValue;
+				}
+				set
+				{
+					p_ComplexValue = RuntimeHelpers.GetObjectValue(value);
+				}
+			}
+
+			#region Public
+
+			public override string ToCellString()
+			{
+				object a = RuntimeHelpers.GetObjectValue(Value);
+				bool f = SharedHelpFunctions.IsAny(ref a);
+				Value = RuntimeHelpers.GetObjectValue(a);
+				if (f)
+				{
+					bool f2 = SharedHelpFunctions.IsNumber(Conversions.ToString(Value));
+					if (f2)
+					{
+						object a2 = RuntimeHelpers.GetObjectValue(Value);
+						double d = SharedHelpFunctions.ToNumber(ref a2);
+						Value = RuntimeHelpers.GetObjectValue(a2);
+						return Math.Round(d, 6).ToString();
+					}
+					else
+					{
+						return Value.ToString();
+					}
+				}
+				else
+				{
+					return "[...]";
+				}
+			}
+
+			#endregion
+		}
+	}
+}
