@@ -44,6 +44,12 @@ namespace DRABEVIK
 				Value = RuntimeHelpers.GetObjectValue(resultValue);
 			}
 
+			public QITANumberResult(object resultValue) : base()
+			{
+				p_Value = -1;
+				Value = RuntimeHelpers.GetObjectValue(resultValue);
+			}
+
 			private bool CheckValue(ref object resultValue)
 			{
                 if (Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(resultValue)))

@@ -347,7 +347,7 @@ namespace DRABEVIK.QITADataTypes
         public QITAChartableDataArray ToChartableData()
         {
             //Create an array of sufficient size (only x,y and z array).
-            QITAChartableDataArray dataPoints = new QITAChartableDataArray(this.Count, "Index", p_Column1Name, p_Column2Name);
+            QITAChartableDataArray dataPoints = new QITAChartableDataArray(this.Count, "Index", p_Column2Name, p_Column1Name);
 
             // Put the ValuesArray into a new QITAPositiveArray.
             int[] nArrPositiveValues = this.ValuesPositiveArray;

@@ -1,0 +1,17 @@
+namespace DRABEVIK.QITADataTypes
+{
+    public enum PartOfSpeechType
+    {
+        UNKNOWN,
+        NOUN,
+        ADJECTIVE,
+        PRONOUN,
+        NUMERAL,
+        VERB,
+        ADVERB,
+        PREPOSITION,
+        CONJUNCTION,
+        PARTICLE,
+        INTERJECTION
+    }
+}
