@@ -11,7 +11,7 @@ namespace DRABEVIK.QITAMorphoAnalyzers
 
         public LemmatizerEnglishAlexanderPakMorphology()
         {
-            _LemmatizerPath = QITAObjects.GetQITAAnalyzersDirectory() + "\\AlexanderPaksMorphology\\lemmatize.py";
+            _LemmatizerPath = System.IO.Path.Combine(QITAObjects.GetQITAAnalyzersDirectory(), "AlexanderPaksMorphology", "lemmatize.py");
 
             SetAnalyzerName("Alexander Pak's Morphology");
             SetAnalyzerLanguage("EN");
