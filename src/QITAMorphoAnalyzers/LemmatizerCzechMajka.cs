@@ -91,11 +91,5 @@ namespace DRABEVIK.QITAMorphoAnalyzers
                 default: return PartOfSpeechType.UNKNOWN;
             }
         }
-
-        public override bool IsWordMeaningful(string sWord)
-        {
-            PartOfSpeechType type = GetWordType(sWord);
-            return type == PartOfSpeechType.NOUN || type == PartOfSpeechType.ADJECTIVE || type == PartOfSpeechType.VERB || type == PartOfSpeechType.ADVERB;
-        }
     }
 }
