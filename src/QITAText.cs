@@ -98,7 +98,7 @@ namespace DRABEVIK
 
 			public void InitializeBeforeComputing()
 			{
-				GetFrequencyToAveragedRankTable();
+				GetFrequencyPositiveArray();
 			}
 
 			public void InitializeAfterPostProcessing()
@@ -232,11 +232,16 @@ namespace DRABEVIK
 				if (p_FrequencyToAveragedRank == null)
 				{
 					int[] frequencies = GetFrequencyPositiveArray();
-					object[] ranks = new object[frequencies.Length > 1 ? frequencies[1] : 0];
-					for (int frequency = 1; frequency <= ranks.Length; frequency++)
+					object[] ranks = Enumerable.Repeat((object)0d, frequencies.Length > 1 ? frequencies[1] : 0).ToArray();
+					// Ranks sharing a frequency follow one another: their average is that of the first and the last.
+					int first = 1;
+					for (int r = 1; r < frequencies.Length; r++)
 					{
-						int[] sharing = Enumerable.Range(1, frequencies.Length - 1).Where(r => frequencies[r] == frequency).ToArray();
-						ranks[frequency - 1] = sharing.Length > 0 ? sharing.Average() : 0d;
+						if (r + 1 == frequencies.Length || frequencies[r + 1] != frequencies[r])
+						{
+							ranks[frequencies[r] - 1] = (first + r) / 2d;
+							first = r + 1;
+						}
 					}
 					p_FrequencyToAveragedRank = new QITAPositiveArray(ref ranks);
 				}
