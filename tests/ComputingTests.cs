@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using DRABEVIK.QITADataTypes;
 using DRABEVIK.QITAIndexes;
 using DRABEVIK.QITAInterfaceImplementations;
 using DRABEVIK.QITAInterfaces;
@@ -79,13 +80,18 @@ namespace DRABEVIK.Tests
             Assert.Equal("[no tagger]", exact.GetResultByIndex(ref verbs).ToCellString());
 
             Assert.Equal(2 * Math.Sqrt(5) + 1, Value(between, "L"), 9);
-            Assert.Equal(2 * Math.Sqrt(5), Value(between, "CurveLength Above h-Point"), 9);
+            // Above: (1,5) to (2,3), then on to the h-point (7/3, 7/3).
+            Assert.Equal(4 * Math.Sqrt(5) / 3, Value(between, "CurveLength Above h-Point"), 9);
             Assert.Equal(1, Value(between, "CurveLength Below h-Point"), 9);
-            Assert.Equal(1 - 2 * Math.Sqrt(5) / (2 * Math.Sqrt(5) + 1), Value(between, "CurveLength RIndex"), 9);
+            Assert.Equal(1 - 4 * Math.Sqrt(5) / 3 / (2 * Math.Sqrt(5) + 1), Value(between, "CurveLength RIndex"), 9);
             Assert.Equal(0.35, Value(between, "G"), 9);
             Assert.Equal(0.65, Value(between, "R4"), 9);
             Assert.Equal(0.2, Value(between, "Hapax Percentage"), 9);
             Assert.Equal(2.709184878, Value(between, "WritersView"), 9);
+
+            // Frequencies 5, 5, 1, 1: h = (5*3 - 1*2) / (3 - 2 + 5 - 1) = 2.6, so (3,1) to (4,1) lies below it.
+            IQITAIndex below = new IndexCurveLengthBelowHPoint();
+            Assert.Equal(1, (double)Text("a a a a a b b b b b c d").ComputeIndex(ref below).Value, 9);
         }
 
         [Fact]
@@ -121,6 +127,12 @@ namespace DRABEVIK.Tests
             Assert.Equal("Frequency", chartable.GetYAxisTitle());
             Assert.Equal(new object[] { 1d, 2d, 3d, 4d }, Enumerable.Range(0, 4).Select(chartable.GetX).ToArray());
             Assert.Equal(new object[] { 5d, 3d, 1d, 1d }, Enumerable.Range(0, 4).Select(chartable.GetY).ToArray());
+            // Rows not set stay out of the sort; numbers come before text.
+            var mixed = new QITAChartableDataArray(3, "Index", "Frequency", "Word");
+            mixed.SetNextXYD("b", 1, "b");
+            mixed.SetNextXYD(2, 1, "2");
+            Assert.True(mixed.Done());
+            Assert.Equal(new object[] { 2d, "b", null }, Enumerable.Range(0, 3).Select(mixed.GetX).ToArray());
 
             var textTable = text.GetTextTable();
             Assert.Equal("between", textTable.ToCellString());

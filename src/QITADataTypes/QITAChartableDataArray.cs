@@ -129,16 +129,16 @@ namespace DRABEVIK.QITADataTypes {
 		public void SortBy(Coordinate column, SortOrder order) {
 			List<TripletContainer> pairsOfCoordinates = new List<TripletContainer>(_xValues.Count()); // a container for <x,y,desc> pairs.
 
-			for (int i = 0; i <= _xValues.GetUpperBound(0); i++) {	//transfer element arrays to lists
+			for (int i = 0; i < _currentIndex; i++) {	//transfer the rows set so far to lists
 				pairsOfCoordinates.Add(new TripletContainer(ref _xValues[i], ref _yValues[i], ref _Description[i]));
 			}
 
 			switch (column) {
 				case Coordinate.X:
 					if (order == SortOrder.Ascending)
-						pairsOfCoordinates.Sort(delegate (TripletContainer t1, TripletContainer t2) { return ((IComparable)t1.A).CompareTo(t2.A); });
+						pairsOfCoordinates.Sort(delegate (TripletContainer t1, TripletContainer t2) { return CompareX(t1.A, t2.A); });
 					else
-						pairsOfCoordinates.Sort(delegate (TripletContainer t1, TripletContainer t2) { return ((IComparable)t2.A).CompareTo(t1.A); });
+						pairsOfCoordinates.Sort(delegate (TripletContainer t1, TripletContainer t2) { return CompareX(t2.A, t1.A); });
 					break;
 				case Coordinate.Y:
 					if (order == SortOrder.Ascending)
@@ -150,12 +150,19 @@ namespace DRABEVIK.QITADataTypes {
                     break;
 			}
 
-			for (int i = 0; i <= _xValues.GetUpperBound(0); i++) {	//copy back
+			for (int i = 0; i < _currentIndex; i++) {	//copy back
 				_xValues[i] = pairsOfCoordinates[i].A;
 				_yValues[i] = pairsOfCoordinates[i].B;
 				_Description[i] = pairsOfCoordinates[i].C;
 			}
 			Application.DoEvents();
+		}
+
+		//X values of one type compare with each other; numbers come before text.
+		static int CompareX(object x1, object x2) {
+			if (x1.GetType() == x2.GetType())
+				return ((IComparable)x1).CompareTo(x2);
+			return (x2 is double).CompareTo(x1 is double);
 		}
 
 		//supposed to be called when done with setting up the data in the container

@@ -19,7 +19,7 @@ namespace DRABEVIK.QITAIndexes
         //Index Calculator
         public override IQITAResult Calculate(ref IQITAText TextData)
         {
-            int h = (int)Round(GetHPoint(ref TextData));
+            double h = GetHPoint(ref TextData);
 
             double euclid_length;
 
@@ -44,7 +44,7 @@ namespace DRABEVIK.QITAIndexes
                 Func<double, int, double> part_length = (f, ri) => Sqrt((Pow((int)Round(f) - frequencies[ri + 1], 2)) + 1);
                 euclid_length = SumAllFrequencies(ref TextData, 1, (int)(h - 1), ref part_length);
                 // Add missing point between whole number point and h point.
-                euclid_length += Sqrt(Pow((h - frequencies[h]), 2) + Pow((h - h), 2));
+                euclid_length += Sqrt(Pow((h - frequencies[(int)h]), 2) + Pow((h - (int)h), 2));
             }
 
             IQITAIndex self = this;

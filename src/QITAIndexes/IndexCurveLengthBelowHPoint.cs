@@ -19,7 +19,7 @@ namespace DRABEVIK.QITAIndexes
         //Index Calculator
         public override IQITAResult Calculate(ref IQITAText TextData)
         {
-            int h = (int)Round(GetHPoint(ref TextData));
+            int h = (int)GetHPoint(ref TextData);
             int type_count = TextData.TypeCount();
 
             var frequencies = TextData.GetFrequencyPositiveArray();

@@ -44,6 +44,10 @@ namespace DRABEVIK.QITAIndexes
                 }
                 index++;
             }
+            if (verb_count == 0)
+            {
+                return new QITAStringResult(ref TextData, ref self, "[no verbs]");
+            }
             return new QITANumberResult(ref TextData, ref self, distance_sum / verb_count);
         }
     }

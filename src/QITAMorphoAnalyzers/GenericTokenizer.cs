@@ -91,7 +91,7 @@ namespace DRABEVIK.QITAMorphoAnalyzers
             for (int i = 0; i <= loopTo; i++)
                 sb.Append(Conversions.ToString(sText[i])+Conversions.ToString(sText[i + 1]) + Conversions.ToString(sText[i + 2]) + " ");
 
-            return sb.ToString().Split(' ');
+            return sb.ToString().TrimEnd(' ').Split(' ');
         }
     }
 
