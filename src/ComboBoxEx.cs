@@ -24,11 +24,10 @@ namespace DRABEVIK
 
         public void AddItem(string sText)
         {
-            object storedObject = null;
-            AddItem(sText, null, null, null, ref storedObject);
+            AddItem(sText, null, null, null, null);
         }
 
-        public void AddItem(string sName, string sDescription, string sGroup, Image image, ref object storedObject)
+        public void AddItem(string sName, string sDescription, string sGroup, Image image, object storedObject)
         {
             Items.Add(new ComboBoxExItem { Name = sName, Description = sDescription, Group = sGroup, Image = image, StoredObject = storedObject });
             if (SelectedIndex < 0) SelectedIndex = 0;

@@ -97,8 +97,7 @@ namespace DRABEVIK
         {
             foreach (IQITAMorphologyAnalyzer analyzer in analyzers)
             {
-                object storedObject = analyzer;
-                box.AddItem(analyzer.AnalyzerName, analyzer.AnalyzerDescription, analyzer.AnalyzerTargetLanguage, null, ref storedObject);
+                box.AddItem(analyzer.AnalyzerName, analyzer.AnalyzerDescription, analyzer.AnalyzerTargetLanguage, null, analyzer);
             }
             box.SelectedIndexChanged += (s, e) => CheckAnalyzer(box);
         }

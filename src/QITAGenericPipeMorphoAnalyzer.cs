@@ -39,10 +39,7 @@ namespace DRABEVIK
 
         protected bool IsSuccesfullyEstablished()
         {
-            object oPipe = p_Pipe;
-            bool bIsAny = SharedHelpFunctions.IsAny(ref oPipe);
-            p_Pipe = (HelperClasses.PipedLineExecution)oPipe;
-            if (bIsAny) return p_Pipe.IsOk;
+            if (SharedHelpFunctions.IsAny(p_Pipe)) return p_Pipe.IsOk;
             return false;
         }
 

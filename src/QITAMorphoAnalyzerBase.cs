@@ -220,9 +220,7 @@ namespace DRABEVIK
 			protected void ThrowInitError(string sProblem, ref Exception e)
 			{
 				Initialized = false;
-				object a = e;
-				bool f = SharedHelpFunctions.IsAny(ref a);
-				e = (Exception)a;
+				bool f = SharedHelpFunctions.IsAny(e);
 				throw new Exception(AnalyzerName + " could not be initialized. " + Environment.NewLine + "Problem: " + sProblem + Environment.NewLine + (f ? "Reason: " + e.Message : null));
 			}
 

@@ -162,18 +162,11 @@ namespace DRABEVIK
 
 			public override string ToCellString()
 			{
-				object a = RuntimeHelpers.GetObjectValue(Value);
-				bool f = SharedHelpFunctions.IsAny(ref a);
-				Value = RuntimeHelpers.GetObjectValue(a);
-				if (f)
+				if (SharedHelpFunctions.IsAny(Value))
 				{
-					bool f2 = SharedHelpFunctions.IsNumber(Conversions.ToString(Value));
-					if (f2)
+					if (SharedHelpFunctions.IsNumber(Conversions.ToString(Value)))
 					{
-						object a2 = RuntimeHelpers.GetObjectValue(Value);
-						double d = SharedHelpFunctions.ToNumber(ref a2);
-						Value = RuntimeHelpers.GetObjectValue(a2);
-						return Math.Round(d, 6).ToString();
+						return Math.Round(SharedHelpFunctions.ToNumber(Value), 6).ToString();
 					}
 					else
 					{

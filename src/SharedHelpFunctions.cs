@@ -14,7 +14,7 @@ namespace DRABEVIK
             return !string.IsNullOrEmpty(s);
         }
 
-        public static bool IsAny<T>(ref T o)
+        public static bool IsAny(object o)
         {
             return o != null;
         }
@@ -24,7 +24,7 @@ namespace DRABEVIK
             return Versioned.IsNumeric(s);
         }
 
-        public static double ToNumber(ref object o)
+        public static double ToNumber(object o)
         {
             return Conversions.ToDouble(o);
         }

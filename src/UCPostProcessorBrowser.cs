@@ -26,8 +26,7 @@ namespace DRABEVIK
             AddItem("[Nothing]");
             foreach (IQITATextPostProcessors postprocessor in MyProject.Forms.Form1.AvailablePostProcessors)
             {
-                object storedObject = postprocessor;
-                AddItem(postprocessor.Name, postprocessor.Description, postprocessor.Group, null, ref storedObject);
+                AddItem(postprocessor.Name, postprocessor.Description, postprocessor.Group, null, postprocessor);
             }
         }
     }

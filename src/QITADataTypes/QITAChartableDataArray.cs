@@ -114,8 +114,8 @@ namespace DRABEVIK.QITADataTypes {
 				throw new Exception("Accessing unexisting row.");
 			}
 
-			_xValues[_currentIndex] = SharedHelpFunctions.IsNumber(x.ToString()) ? SharedHelpFunctions.ToNumber(ref x) : x;
-			_yValues[_currentIndex] = SharedHelpFunctions.ToNumber(ref y);
+			_xValues[_currentIndex] = SharedHelpFunctions.IsNumber(x.ToString()) ? SharedHelpFunctions.ToNumber(x) : x;
+			_yValues[_currentIndex] = SharedHelpFunctions.ToNumber(y);
 			_Description[_currentIndex] = description;
 			_currentIndex++;
 			

@@ -46,7 +46,6 @@ namespace DRABEVIK.QITAIndexes
 
             IQITAText text = result.TextReference;
             double M1 = CalculateM1(ref text);
-            text = result.TextReference;
             Func<double, int, double> squared_deviation = (double f, int r) => (Pow(r - M1, 2)) * f;
             double All_Frequencys_Times_Rank_Squared_result = 1d / result.TextReference.N() * SumAllFrequencies(ref text, 1, result.TextReference.V(), ref squared_deviation);
 

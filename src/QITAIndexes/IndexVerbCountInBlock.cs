@@ -23,10 +23,7 @@ namespace DRABEVIK.QITAIndexes
             int old_index = 0;
             int verb_count = 0;
 
-            IQITAText text = TextData;
-            IQITAMorphologyAnalyzer tagger = text.AssignedPOSTagger;
-            bool has_tagger = SharedHelpFunctions.IsAny(ref tagger);
-            text.AssignedPOSTagger = tagger;
+            bool has_tagger = SharedHelpFunctions.IsAny(TextData.AssignedPOSTagger);
 
             IQITAIndex self = this;
             if (!has_tagger)
