@@ -18,7 +18,6 @@ namespace DRABEVIK
         //Constructor.
         public ChartEditorAdaptor(ref System.Windows.Forms.DataVisualization.Charting.Chart editableChart)
         {
-            _Chart = null;
             _Chart = editableChart;
         }
 

@@ -21,7 +21,7 @@ namespace DRABEVIK
             }
             _Language = sLanguageName.ToLower();
             _Stemmer = (SharedHelpFunctions.StrIsAny(sStemmerName)) ? sStemmerName.ToLower() : null;
-            this.SetAnalyzerName("Text-Processing.com"); ;
+            this.SetAnalyzerName("Text-Processing.com");
             this.SetAnalyzerLanguage(sLanguageName.Substring(0, 2));
             this.SetAnalyzerAuthor("Text-Processing.com");
             this.SetAnalyzerDescription("http://www.text-processing.com");

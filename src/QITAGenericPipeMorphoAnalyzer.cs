@@ -1,5 +1,4 @@
 using System;
-using Microsoft.VisualBasic;
 
 namespace DRABEVIK
 {
@@ -29,7 +28,7 @@ namespace DRABEVIK
             p_Pipe = new HelperClasses.PipedLineExecution(
                     SharedHelpFunctions.GetApplicationByFileExtension(System.IO.Path.GetExtension(sScriptPath)),
                     (SharedHelpFunctions.EncapsulateStringWithDoubleQuotes(sScriptPath) +
-                    (Interaction.IIf(SharedHelpFunctions.StrIsAny(sCommands), " " + sCommands, null))),
+                    (SharedHelpFunctions.StrIsAny(sCommands) ? " " + sCommands : null)),
                     System.IO.Path.GetDirectoryName(sScriptPath),
                     encoding,
                     ref outError);

@@ -18,8 +18,6 @@ namespace DRABEVIK
 
 			}
 
-			//NEW()
-
 			public string Name
 			{
 				get

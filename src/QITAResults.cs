@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using DRABEVIK.QITAInterfaces;
@@ -40,19 +39,17 @@ namespace DRABEVIK
 
             public QITANumberResult(ref IQITAText textReference, ref IQITAIndex indexReference, object resultValue) : base(ref textReference, ref indexReference)
 			{
-				p_Value = -1;
-				Value = RuntimeHelpers.GetObjectValue(resultValue);
+				Value = resultValue;
 			}
 
 			public QITANumberResult(object resultValue) : base()
 			{
-				p_Value = -1;
-				Value = RuntimeHelpers.GetObjectValue(resultValue);
+				Value = resultValue;
 			}
 
 			private bool CheckValue(ref object resultValue)
 			{
-                if (Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(resultValue)))
+                if (Versioned.IsNumeric(resultValue))
                     return true;
                 else
                 {
@@ -76,7 +73,7 @@ namespace DRABEVIK
 				}
 				set
 				{
-					p_Value = RuntimeHelpers.GetObjectValue(value);
+					p_Value = value;
 				}
 			}
 		}
@@ -87,7 +84,6 @@ namespace DRABEVIK
 
             public QITAStringResult(ref IQITAText textReference, ref IQITAIndex indexReference, string resultValue) : base(ref textReference, ref indexReference)
 			{
-				p_Value = null;
 				Value = resultValue;
 			}
 
@@ -119,10 +115,8 @@ namespace DRABEVIK
 
             public QITAComplexResult(ref IQITAText textReference, ref IQITAIndex indexReference, object resultValue, object complexResultValue) : base(ref textReference, ref indexReference)
 			{
-				p_Value = null;
-				p_ComplexValue = null;
-				Value = RuntimeHelpers.GetObjectValue(resultValue);
-				ComplexValue = RuntimeHelpers.GetObjectValue(complexResultValue);
+				Value = resultValue;
+				ComplexValue = complexResultValue;
 
 			}
 
@@ -142,7 +136,7 @@ namespace DRABEVIK
 				}
 				set
 				{
-					p_Value = RuntimeHelpers.GetObjectValue(value);
+					p_Value = value;
 				}
 			}
 
@@ -154,7 +148,7 @@ namespace DRABEVIK
 				}
 				set
 				{
-					p_ComplexValue = RuntimeHelpers.GetObjectValue(value);
+					p_ComplexValue = value;
 				}
 			}
 

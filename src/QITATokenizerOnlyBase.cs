@@ -15,8 +15,6 @@ namespace DRABEVIK
 
 			}
 
-			//NEW()
-
 
 			public override bool Initialize()
 			{

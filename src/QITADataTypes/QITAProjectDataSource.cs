@@ -21,8 +21,6 @@ namespace DRABEVIK.QITADataTypes {
 
 
         public QITAProjectDataSource(ref IQITAProject project, ref object dataSource) {
-			_project = null;
-			_dataSource = null;
 			_project = project;
 			_dataSource = dataSource;
 		}

@@ -25,7 +25,7 @@ namespace DRABEVIK.QITAIndexes
             var frequencies = TextData.GetFrequencyPositiveArray();
             // Sum over all types, starting with h-Point(type) til last one.
             Func<double, int, double> part_length = (f, ri) => Sqrt((Pow((int)Round(f) - frequencies[ri + 1], 2)) + 1);
-            double euclid_length = SumAllFrequencies(ref TextData, h + 1, (int)(type_count - 1), ref part_length);
+            double euclid_length = SumAllFrequencies(ref TextData, h + 1, type_count - 1, ref part_length);
 
             IQITAIndex self = this;
             return new QITANumberResult(ref TextData, ref self, euclid_length);

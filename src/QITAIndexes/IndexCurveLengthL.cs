@@ -23,12 +23,11 @@ namespace DRABEVIK.QITAIndexes
         //Index Calculator
         public override IQITAResult Calculate(ref IQITAText TextData)
         {
-            int h = (int)Round(GetHPoint(ref TextData));
             int type_count = TextData.TypeCount();
 
             var frequencies = TextData.GetFrequencyPositiveArray();
             Func<double, int, double> part_length = (f, ri) => Sqrt((Pow(frequencies[ri] - frequencies[ri + 1], 2)) + 1);
-            double euclid_length = SumAllFrequencies(ref TextData, 1, (int)(type_count - 1), ref part_length);
+            double euclid_length = SumAllFrequencies(ref TextData, 1, type_count - 1, ref part_length);
 
             IQITAIndex self = this;
             return new QITANumberResult(ref TextData, ref self, euclid_length);

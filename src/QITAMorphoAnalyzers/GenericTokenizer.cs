@@ -1,8 +1,6 @@
 using System;
-using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace DRABEVIK.QITAMorphoAnalyzers
 {
@@ -35,11 +33,10 @@ namespace DRABEVIK.QITAMorphoAnalyzers
 
         public override string[] TokenizeText(string sText)
         {
-            string[] outStr = new string[sText.Length - 1 + 1];
+            string[] outStr = new string[sText.Length];
 
-            int loopTo = sText.Length - 1;
-            for (int i = 0; i <= loopTo; i++)
-                outStr[i] = Conversions.ToString(sText[i]);
+            for (int i = 0; i < sText.Length; i++)
+                outStr[i] = sText[i].ToString();
             return outStr;
 
         }
@@ -64,8 +61,7 @@ namespace DRABEVIK.QITAMorphoAnalyzers
         public override string[] TokenizeText(string sText)
         {
             string[] outStr = sText.Split('\n');
-            int loopTo = outStr.Count() - 1;
-            for (int i = 0; i <= loopTo; i++)
+            for (int i = 0; i < outStr.Length; i++)
                 outStr[i] = outStr[i].Replace("\r", null);
 
             return outStr;
@@ -87,9 +83,8 @@ namespace DRABEVIK.QITAMorphoAnalyzers
             sText = DNAFileFormats.RemoveFNAInfoHeaders(sText);
 
             StringBuilder sb = new StringBuilder(sText.Length + sText.Length / 3);
-            int loopTo = sText.Length - 3;
-            for (int i = 0; i <= loopTo; i++)
-                sb.Append(Conversions.ToString(sText[i])+Conversions.ToString(sText[i + 1]) + Conversions.ToString(sText[i + 2]) + " ");
+            for (int i = 0; i <= sText.Length - 3; i++)
+                sb.Append(sText[i].ToString() + sText[i + 1].ToString() + sText[i + 2].ToString() + " ");
 
             return sb.ToString().TrimEnd(' ').Split(' ');
         }
@@ -109,10 +104,9 @@ namespace DRABEVIK.QITAMorphoAnalyzers
         {
             sText = DNAFileFormats.RemoveFNAInfoHeaders(sText);
 
-            string[] outStr = new string[sText.Length - 1 + 1];
-            int loopTo = sText.Length - 1;
-            for (int i = 0; i <= loopTo; i++)
-                outStr[i] = Conversions.ToString(sText[i]);
+            string[] outStr = new string[sText.Length];
+            for (int i = 0; i < sText.Length; i++)
+                outStr[i] = sText[i].ToString();
             return outStr;
         }
     }
