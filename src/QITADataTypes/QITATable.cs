@@ -50,7 +50,7 @@ namespace DRABEVIK.QITADataTypes
             Rows[row - 1].ItemArray = values;
         }
 
-        public object get_CellValue(int row, int column)
+        public object GetCellValue(int row, int column)
         {
             return Rows[row - 1][column];
         }

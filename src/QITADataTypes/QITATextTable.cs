@@ -30,22 +30,22 @@ namespace DRABEVIK.QITADataTypes {
 
         public string GetWord(int row)
         {
-            return (get_CellValue(row, (int)TextTableColumns.Word)).ToString();
+            return (GetCellValue(row, (int)TextTableColumns.Word)).ToString();
         }
 
         public double GetRank(int row)
         {
-            return double.Parse(get_CellValue(row, (int)TextTableColumns.Rank).ToString());
+            return double.Parse(GetCellValue(row, (int)TextTableColumns.Rank).ToString());
         }
 
         public string GetAveragedRank(int row)
         {
-            return (get_CellValue(row, (int)TextTableColumns.AveragedRank).ToString());
+            return (GetCellValue(row, (int)TextTableColumns.AveragedRank).ToString());
         }
 
         public long GetFrequency(int row)
         {
-            return long.Parse(get_CellValue(row, (int)TextTableColumns.WordFrequency).ToString());
+            return long.Parse(GetCellValue(row, (int)TextTableColumns.WordFrequency).ToString());
         }
 
         

@@ -11,10 +11,10 @@ namespace DRABEVIK.QITADataTypes
     /// </summary>
     public class QITAWordFrequencyTable : QITAWordToNumberTable
     {
-        public QITAWordFrequencyTable(String sWordColumnName, String sColumn1Name)
+        public QITAWordFrequencyTable(String sWordColumnName, String sFrequencyColumnName)
         {
             Column1Name = sWordColumnName;
-            Column2Name = sColumn1Name;
+            Column2Name = sFrequencyColumnName;
             
             
         }

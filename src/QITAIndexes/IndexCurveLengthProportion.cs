@@ -20,11 +20,11 @@ namespace DRABEVIK.QITAIndexes
         public override IQITAResult Calculate(ref IQITAText TextData)
         {
             IQITAIndex above_index = new IndexCurveLengthAboveHPoint();
-            double h = Conversions.ToDouble(GetIndexVal(ref TextData, ref above_index));
+            double length_above = Conversions.ToDouble(GetIndexVal(ref TextData, ref above_index));
             IQITAIndex length_index = new IndexCurveLengthL();
-            double m = Conversions.ToDouble(GetIndexVal(ref TextData, ref length_index));
+            double length = Conversions.ToDouble(GetIndexVal(ref TextData, ref length_index));
 
-            double r_index = (1 - (h / m));
+            double r_index = (1 - (length_above / length));
             IQITAIndex self = this;
             return new QITANumberResult(ref TextData, ref self, r_index);
         }
