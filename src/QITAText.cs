@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using DRABEVIK.QITADataTypes;
 using DRABEVIK.QITAInterfaces;
 using DRABEVIK.QITAMorphoAnalyzers;
@@ -36,7 +35,7 @@ namespace DRABEVIK
 
 			#region Content
 
-			public bool LoadFromFile(string sFile, [Optional, DefaultParameterValue(null)] ref string sOutError)
+			public bool LoadFromFile(string sFile, ref string sOutError)
 			{
 				try
 				{

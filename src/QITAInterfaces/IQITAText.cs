@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DRABEVIK.QITADataTypes;
-using System.Runtime.InteropServices;
 
 namespace DRABEVIK.QITAInterfaces
 {
@@ -43,7 +42,7 @@ namespace DRABEVIK.QITAInterfaces
         
         List<IQITAResult> ReadyResults { get; set; }
 
-        bool LoadFromFile(string sFile, [Optional, DefaultParameterValue(null)] ref string sOutError);
+        bool LoadFromFile(string sFile, ref string sOutError);
         bool ReLoadFile(string sEncodingName);
 
         bool ReLoadFile();
